@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CompletePanel : MonoBehaviour
+{
+    public int vedioReward;
+
+    public void ShowVedioComplete()
+    {
+        UserDataManager.Instance.ChangeDollar(vedioReward);
+    }
+}
