@@ -71,7 +71,7 @@ namespace UnityEngine
         internal bool inScene;
 
         public string tag { get; set; } = "Untagged";
-        public bool activeSelf { get; private set; } = true;
+        internal bool activeSelf { get; private set; } = true;
         public Transform transform { get { return (Transform)components[0]; } }
 
         internal bool activeInHierarchy
