@@ -13,6 +13,11 @@ public class FollowPlayer : MonoBehaviour
         AudioManager.Instance.AddSource(GetComponent<AudioSource>());
     }
 
+    private void OnDestroy()
+    {
+        AudioManager.Instance.RemoveAudioSource(GetComponent<AudioSource>());
+    }
+
     /// <summary>
     /// Runs after the frame's movement, so the camera follows the player's final x. y and z stay
     /// fixed.

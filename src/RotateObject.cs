@@ -62,7 +62,11 @@ public class RotateObject : MonoBehaviour
         if (rotateX)
         {
             transform.Rotate(angleSpeed * Time.deltaTime, 0, 0, Space.Self);
-            return transform.localEulerAngles.x;
+            // Euler x reads only -90 to 90, so the whole turn is read from the heights of up and
+            // forward, which are cos x and -sin x.
+            var up = transform.localRotation * Vector3.up;
+            var forward = transform.localRotation * Vector3.forward;
+            return (Mathf.Atan2(-forward.y, up.y) * Mathf.Rad2Deg + 360) % 360;
         }
         transform.Rotate(0, angleSpeed * Time.deltaTime, 0, Space.Self);
         return transform.localEulerAngles.y;

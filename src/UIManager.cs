@@ -18,8 +18,8 @@ public class UIManager : MonoBehaviour
 {
     public static UIManager Instance;
     /// <summary>
-    /// Static, so it outlives any one UIManager. Entries whose objects were destroyed with a scene
-    /// stay until popped.
+    /// Static, so it outlives any one UIManager. A new UIManager clears it, as the panels under the
+    /// old one were destroyed with its scene.
     /// </summary>
     public static Stack<UIClass> m_stack = new Stack<UIClass>();
 
@@ -27,6 +27,7 @@ public class UIManager : MonoBehaviour
     private void Awake()
     {
         Instance = this;
+        m_stack.Clear();
         // Forces logging on, whatever it was set to before.
         Debug.unityLogger.logEnabled = true;
     }

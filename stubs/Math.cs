@@ -27,6 +27,7 @@ namespace UnityEngine
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 up { get { return new Vector3(0, 1, 0); } }
         public static Vector3 right { get { return new Vector3(1, 0, 0); } }
+        public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
         public Vector3 normalized
         {
@@ -117,6 +118,13 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Rad2Deg = 180f / MathF.PI;
+
+        public static float Atan2(float y, float x)
+        {
+            return MathF.Atan2(y, x);
+        }
+
         public static float Abs(float f)
         {
             return Math.Abs(f);

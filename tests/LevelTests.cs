@@ -137,6 +137,13 @@ public class LevelTests : SceneTest
         PlayerAt(level, 9.5f, 0);
         Engine.Step(20);
         Assert.Equal(Quaternion.Euler(0, 0, 90), rotate.localRotation);
+        var flip = LevelScene.Add("Flip", 0, 9, null).AddComponent<RotateObject>();
+        flip.rotateX = true;
+        flip.angleSpeed = 50;
+        flip.rotateAngle = 180;
+        flip.StartRotate();
+        Engine.Step(200);
+        Assert.Equal(Quaternion.Euler(180, 0, 0), flip.transform.localRotation);
     }
 
     [Fact]

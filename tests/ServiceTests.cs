@@ -20,6 +20,9 @@ public class ServiceTests : SceneTest
         Assert.DoesNotContain(source, AudioManager.Instance.sources);
         UserDataManager.Instance.IsCloseVoice = false;
         Assert.False(Camera.main.GetComponent<AudioSource>().mute);
+        var camera = Camera.main.GetComponent<AudioSource>();
+        UnityEngine.Object.Destroy(camera.gameObject);
+        Assert.DoesNotContain(camera, AudioManager.Instance.sources);
     }
 
     [Fact]
@@ -60,6 +63,10 @@ public class ServiceTests : SceneTest
         Assert.Null(ui.PeekUi());
         ui.PopUi();
         Assert.Null(ui.PeekUi());
+        ui.CreateUI(UIType.UI_SHOP_PANEL);
+        UnityEngine.Object.Destroy(ui.gameObject);
+        ui = LevelScene.Add("UI", 0, 0, null).AddComponent<UIManager>();
+        Assert.NotNull(ui.CreateUI(UIType.UI_SHOP_PANEL));
     }
 
     [Fact]
