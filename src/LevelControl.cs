@@ -60,7 +60,7 @@ public class LevelControl : MonoBehaviour
 
     private void InitComponent()
     {
-        playerBornPos = transform.Find("bornPos").transform;
+        playerBornPos = transform.Find("bornPos");
         startLevelX = playerBornPos.position.x;
         skinDataObject = ScriptObjectManager.Instance.GetScriptObjectByName("SkinDataObject") as SkinDataObject;
     }

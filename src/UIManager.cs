@@ -53,56 +53,56 @@ public class UIManager : MonoBehaviour
                 ui = new UIClass();
                 // Panels are loaded by path under UIPanel and parented to this object. Each new
                 // panel becomes the top of the stack.
-                go = Instantiate(Util.GetObjectByPath("UIPanel/CashCardPanel"), transform) as GameObject;
+                go = Instantiate(Util.GetObjectByPath("UIPanel/CashCardPanel"), transform);
                 ui.obj = go;
                 ui.type = _type;
                 m_stack.Push(ui);
                 break;
             case UIType.UI_SETTING_PANEL:
                 ui = new UIClass();
-                go = Instantiate(Util.GetObjectByPath("UIPanel/SettingPanel"), transform) as GameObject;
+                go = Instantiate(Util.GetObjectByPath("UIPanel/SettingPanel"), transform);
                 ui.obj = go;
                 ui.type = _type;
                 m_stack.Push(ui);
                 break;
             case UIType.UI_COMPLETE_PANEL:
                 ui = new UIClass();
-                go = Instantiate(Util.GetObjectByPath("UIPanel/CompletePanel"), transform) as GameObject;
+                go = Instantiate(Util.GetObjectByPath("UIPanel/CompletePanel"), transform);
                 ui.obj = go;
                 ui.type = _type;
                 m_stack.Push(ui);
                 break;
             case UIType.UI_GAME_OVER_PANEL:
                 ui = new UIClass();
-                go = Instantiate(Util.GetObjectByPath("UIPanel/GameOverPanel"), transform) as GameObject;
+                go = Instantiate(Util.GetObjectByPath("UIPanel/GameOverPanel"), transform);
                 ui.obj = go;
                 ui.type = _type;
                 m_stack.Push(ui);
                 break;
             case UIType.UI_SHOP_PANEL:
                 ui = new UIClass();
-                go = Instantiate(Util.GetObjectByPath("UIPanel/ShopPanel"), transform) as GameObject;
+                go = Instantiate(Util.GetObjectByPath("UIPanel/ShopPanel"), transform);
                 ui.obj = go;
                 ui.type = _type;
                 m_stack.Push(ui);
                 break;
             case UIType.UI_NO_AD_TIP:
                 ui = new UIClass();
-                go = Instantiate(Util.GetObjectByPath("UIPanel/NoAdTipPanel"), transform) as GameObject;
+                go = Instantiate(Util.GetObjectByPath("UIPanel/NoAdTipPanel"), transform);
                 ui.obj = go;
                 ui.type = _type;
                 m_stack.Push(ui);
                 break;
             case UIType.UI_GET_NEW_SKIN:
                 ui = new UIClass();
-                go = Instantiate(Util.GetObjectByPath("UIPanel/GetSkinPanel"), transform) as GameObject;
+                go = Instantiate(Util.GetObjectByPath("UIPanel/GetSkinPanel"), transform);
                 ui.obj = go;
                 ui.type = _type;
                 m_stack.Push(ui);
                 break;
             case UIType.UI_AD_BREAK:
                 ui = new UIClass();
-                go = Instantiate(Util.GetObjectByPath("UIPanel/AdBreakPanel"), transform) as GameObject;
+                go = Instantiate(Util.GetObjectByPath("UIPanel/AdBreakPanel"), transform);
                 ui.obj = go;
                 ui.type = _type;
                 m_stack.Push(ui);
