@@ -44,7 +44,6 @@ public class AtlasManager
                 return null;
             }
         }
-        Sprite sprite = atlas.GetSprite(spriteName);
-        return sprite;
+        return atlas.GetSprite(spriteName);
     }
 }

@@ -18,7 +18,7 @@ public class ElasticObject : MonoBehaviour
             if (player)
             {
                 var olderVec = player.velocity;
-                player.velocity = new Vector3(olderVec.x + xForceSpeed, olderVec.y + yForceSpeed, 0); ;
+                player.velocity = new Vector3(olderVec.x + xForceSpeed, olderVec.y + yForceSpeed, 0);
                 // The colliding object must carry a Player component next to its Rigidbody.
                 collision.gameObject.GetComponent<Player>().BeForced();
                 haveForce = true;

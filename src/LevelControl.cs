@@ -89,7 +89,7 @@ public class LevelControl : MonoBehaviour
             Util.ShakeMobile();
             HaveFailed = true;
             var deathEffect = Util.GetObjectByPath("Prefabs/death_effect");
-            var death = Instantiate(deathEffect, player.transform.position, Quaternion.identity);
+            Instantiate(deathEffect, player.transform.position, Quaternion.identity);
             LevelManager.Instance.FailedThisLevel();
         }
     }

@@ -65,8 +65,7 @@ public class TranslateObject : MonoBehaviour
     {
         if (needStopAudio)
         {
-            AudioSource audio;
-            audio = this.GetComponent<AudioSource>();
+            AudioSource audio = this.GetComponent<AudioSource>();
             if (audio != null)
             {
                 audio.Stop();

@@ -140,8 +140,7 @@ public class UIManager : MonoBehaviour
         // Destroys only the top panel. An empty stack is a no-op.
         if (m_stack.Count > 0)
         {
-            UIClass temp = m_stack.Pop();
-            Destroy(temp.obj);
+            Destroy(m_stack.Pop().obj);
         }
     }
 
@@ -159,8 +158,7 @@ public class UIManager : MonoBehaviour
         // Returns null on an empty stack instead of throwing as Stack.Peek does.
         if (m_stack.Count > 0)
         {
-            UIClass temp = m_stack.Peek();
-            return temp;
+            return m_stack.Peek();
         }
         return null;
     }

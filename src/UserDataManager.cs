@@ -47,8 +47,7 @@ public class UserDataManager
 
         set
         {
-            var temp = value ? 1 : 0;
-            PlayerPrefs.SetInt(IS_CLOSE_VOICE, temp);
+            PlayerPrefs.SetInt(IS_CLOSE_VOICE, value ? 1 : 0);
             // The refresh reads the setting back, so the write must come first.
             AudioManager.Instance.RefreshAudioSources();
         }
@@ -63,18 +62,16 @@ public class UserDataManager
 
         set
         {
-            var temp = value ? 1 : 0;
-            PlayerPrefs.SetInt(IS_CLOSE_SHAKE, temp);
+            PlayerPrefs.SetInt(IS_CLOSE_SHAKE, value ? 1 : 0);
         }
     }
 
 
     public void ChangeDollar(int changeNum)
     {
-        var temp = Dollar;
         // Adds changeNum (negative to spend) and floors the result at 0. For example, a balance of
         // 5 changed by -8 leaves 0. A sum past int.MaxValue wraps negative and is stored as 0.
-        var newNum = temp + changeNum;
+        var newNum = Dollar + changeNum;
         Dollar = newNum >= 0 ? newNum : 0;
     }
 
