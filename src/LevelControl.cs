@@ -155,9 +155,9 @@ public class LevelControl : MonoBehaviour
         }
         //总路程中获取模型比例
         var modelPosX = player.transform.position.x;
-        var nowProress = modelPosX - startLevelX;
+        var nowProgress = modelPosX - startLevelX;
         //当前进度按照模型位置来获取
-        float curProgress = nowProress / levelTotalPro;
+        float curProgress = nowProgress / levelTotalPro;
         // For example, start 0, end 200 and player at 50 give 0.25. Positions before the start
         // clamp to 0.
         return Mathf.Clamp(curProgress, 0, 1);

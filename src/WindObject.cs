@@ -12,9 +12,9 @@ public class WindObject : MonoBehaviour
     {
         if (other.gameObject.CompareTag(Tags.Player))
         {
-            var _rigibody = other.GetComponent<Rigidbody>();
-            var vecol = _rigibody.velocity;
-            _rigibody.velocity = new Vector3(vecol.x + windForce * Time.deltaTime, vecol.y, vecol.z);
+            var rigidBody = other.GetComponent<Rigidbody>();
+            var velocity = rigidBody.velocity;
+            rigidBody.velocity = new Vector3(velocity.x + windForce * Time.deltaTime, velocity.y, velocity.z);
         }
     }
 }
