@@ -80,7 +80,7 @@ namespace UnityEngine
 
         public static Quaternion Euler(float x, float y, float z)
         {
-            return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, new Vector3(0, 0, 1));
+            return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
         }
 
         public Vector3 eulerAngles
@@ -96,7 +96,7 @@ namespace UnityEngine
 
         static float Degrees(float radians)
         {
-            var degrees = radians * 180f / MathF.PI;
+            var degrees = radians * Mathf.Rad2Deg;
             return degrees < 0 ? degrees + 360 : degrees;
         }
 
