@@ -180,7 +180,7 @@ public class LevelTests : SceneTest
         Engine.Step(1);
         var player = PlayerAt(level, 21, 0);
         Engine.Step(1);
-        Assert.Equal(5 + 10 * 0.02f, player.GetComponent<Rigidbody>().velocity.x, 4);
+        Assert.Equal(5 + 10 * Time.deltaTime, player.GetComponent<Rigidbody>().velocity.x, 4);
     }
 
     [Fact]
